@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum Faction {
+	
+    Red,
+	Blue,
+	None
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum Mood {
+	
+	Gatherer,
+	Optimal,
+	Murder,
+	Lazy
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MouseEventConverter : MonoBehaviour {
+
+	public bool forceRez;
+
+	public virtual void Start () {
+		if(forceRez){
+		Screen.SetResolution(800, 480, false);
+		}
+		// -1 means never sleep, so the screen stays on.
+		Screen.sleepTimeout = -1;
+	}
+
+	public virtual void Update () {
+	
+		RaycastHit hit = new RaycastHit();
+		// Only touches in the Began phase count, so a held finger clicks once.
+		for (int i = 0; i < Input.touchCount; ++i) {
+			if (Input.GetTouch(i).phase == TouchPhase.Began) {
+				Ray ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
+				if (Physics.Raycast(ray, out hit))
+				{
+					hit.transform.gameObject.SendMessage("OnMouseDown");
+				}
+			}
+		}
+	
+	}
+}

@@ -202,7 +202,7 @@ public class UnitBrain : MonoBehaviour
 			if (target.position == transform.position)
 			{
 				// Each drop-off also refills the unit's health.
-				target.gameObject.SendMessage("DropOff", inventory);
+				target.gameObject.SendMessage("DropOff", (int)inventory);
 				health = (int)maxHealth;
 				inventory = 0;
 				Think();

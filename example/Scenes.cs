@@ -124,7 +124,7 @@ public static class Scenes
 		GameObject nuke = Prefab("Nuke", 200);
 		nuke.AddComponent<Collider>().isTrigger = true;
 		nuke.AddComponent<Renderer>();
-		nuke.AddComponent<NukeMag>().MaxTime = 2;
+		nuke.AddComponent<NukeMag>().MaxTime = 1.5f;
 		Child(nuke, "VisualSphere");
 		GameObject flag = Prefab("Flag", 120);
 		flag.AddComponent<Collider>().isTrigger = true;

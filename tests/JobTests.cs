@@ -58,8 +58,7 @@ public class JobTests : Play
 		StartGame();
 		Assert.Equal(50, HudScript.ResBlue);
 		Engine.Click(200, 240);
-		Engine.Click(465, 455);
-		Engine.Click(600, 240);
+		Place(465, 600, 240);
 		Assert.Equal(6, GameObject.Find("BlueUnit(Clone)").transform.position.y);
 		Assert.True(GameObject.Find("RedUnit(Clone)"));
 		Assert.Equal(30, HudScript.ResBlue);
@@ -110,8 +109,7 @@ public class JobTests : Play
 	public void AGathererBringsItsLoadHome()
 	{
 		StartGame();
-		Engine.Click(95, 455);
-		Engine.Click(200, 240);
+		Place(95, 200, 240);
 		BaseScript home = Get<BaseScript>("BlueBase");
 		Until(() => HudScript.ResBlue > 40, 20);
 		Assert.Equal(60, HudScript.ResBlue);
@@ -124,10 +122,8 @@ public class JobTests : Play
 	public void AKillerShootsAnEnemyDeadThenGoesForItsBase()
 	{
 		StartGame();
-		Engine.Click(95, 455);
-		Engine.Click(380, 240);
-		Engine.Click(585, 455);
-		Engine.Click(420, 240);
+		Place(95, 380, 240);
+		Place(585, 420, 240);
 		Until(() => HudScript.UBlue == 0, 5);
 		Assert.Equal((1, 0, 1), (HudScript.KillsBlue, HudScript.KillsRed, HudScript.theUnits));
 		Assert.Contains("Laser", Heard());
@@ -143,10 +139,8 @@ public class JobTests : Play
 	{
 		StartGame();
 		HudScript.ResBlue = 500;
-		Engine.Click(95, 455);
-		Engine.Click(150, 240);
-		Engine.Click(275, 455);
-		Engine.Click(120, 240);
+		Place(95, 150, 240);
+		Place(275, 120, 240);
 		UnitBrain unit = Get<UnitBrain>("BlueGatherer(Clone)");
 		Transform nuke = GameObject.Find("Nuke(Clone)").transform;
 		Engine.Frame();
@@ -165,10 +159,8 @@ public class JobTests : Play
 	{
 		StartGame();
 		HudScript.ResBlue = 500;
-		Engine.Click(95, 455);
-		Engine.Click(200, 240);
-		Engine.Click(335, 455);
-		Engine.Click(240, 240);
+		Place(95, 200, 240);
+		Place(335, 240, 240);
 		UnitBrain unit = Get<UnitBrain>("BlueGatherer(Clone)");
 		FlagScript flag = Get<FlagScript>("Flag(Clone)");
 		Engine.Frame();

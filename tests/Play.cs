@@ -26,6 +26,13 @@ public abstract class Play
 		Engine.Play(1.1f);
 	}
 
+	// Chooses a thing with player 1's or 2's button at (button, 455), then clicks the field at (x, y).
+	protected static void Place(float button, float x, float y)
+	{
+		Engine.Click(button, 455);
+		Engine.Click(x, y);
+	}
+
 	protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
 	protected static string Text(string label) => Get<TextMesh>(label).text;

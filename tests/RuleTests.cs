@@ -15,8 +15,7 @@ public class RuleTests : Play
 		Assert.False(spawner.CanPay(2, 1));
 		Assert.Equal(0, HudScript.ResRed);
 		Assert.Equal("No", Heard().Last());
-		Engine.Click(275, 455);
-		Engine.Click(200, 240);
+		Place(275, 200, 240);
 		Assert.Equal(50, HudScript.ResBlue);
 		Assert.False(GameObject.Find("Nuke(Clone)"));
 	}
@@ -42,8 +41,7 @@ public class RuleTests : Play
 		spawner.thingsCost = false;
 		spawner.Awake();
 		Engine.Click(200, 240);
-		Engine.Click(275, 455);
-		Engine.Click(200, 100);
+		Place(275, 200, 100);
 		Assert.Equal((1, 0), (HudScript.UBlue, HudScript.ResBlue));
 		Assert.True(GameObject.Find("Nuke(Clone)"));
 	}
@@ -77,8 +75,7 @@ public class RuleTests : Play
 	public void AWeakUnitGoesHomeAndIsHealed()
 	{
 		StartGame();
-		Engine.Click(95, 455);
-		Engine.Click(200, 240);
+		Place(95, 200, 240);
 		UnitBrain unit = Get<UnitBrain>("BlueGatherer(Clone)");
 		unit.health = 20;
 		Engine.Frame();

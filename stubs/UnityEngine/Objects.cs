@@ -157,7 +157,7 @@ namespace UnityEngine
 		internal override Component Copy()
 		{
 			Renderer copy = (Renderer)base.Copy();
-			copy.material = (Material)material.Copy();
+			copy.material = material.Copy();
 			return copy;
 		}
 	}
@@ -170,7 +170,7 @@ namespace UnityEngine
 
 		public void SetTextureOffset(string propertyName, Vector2 offset) => mainTextureOffset = offset;
 
-		internal object Copy() => MemberwiseClone();
+		internal Material Copy() => (Material)MemberwiseClone();
 	}
 
 	// Art and sounds are blank placeholders that have only a name.

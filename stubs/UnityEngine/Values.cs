@@ -46,8 +46,6 @@ namespace UnityEngine
 			float distance = Distance(from, to);
 			return distance == 0 || (step >= 0 && distance <= step) ? to : from + (to - from) * (step / distance);
 		}
-
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	// Kept plain, as Euler angles in degrees: only turning and spinning read them.
@@ -148,11 +146,7 @@ namespace UnityScript.Lang
 
 		public int length => items.Count;
 
-		public object this[int i]
-		{
-			get => items[i];
-			set => items[i] = value;
-		}
+		public object this[int i] => items[i];
 
 		public void push(object value) => items.Add(value);
 

@@ -95,8 +95,9 @@ public static class Scenes
 		Make("Loader", 0, 0, 0).AddComponent<FakeLoading>();
 		GameObject picture = Make("LoadingPicture", 400, 0, 240);
 		picture.AddComponent<GUITexture>().texture = Picture<Texture2D>("Loading");
-		picture.AddComponent<FadeSystems>().isGUI = true;
-		picture.GetComponent<FadeSystems>().speed = 1;
+		FadeSystems pulse = picture.AddComponent<FadeSystems>();
+		pulse.isGUI = true;
+		pulse.speed = 1;
 		Sounds();
 		MainCamera(true);
 	}

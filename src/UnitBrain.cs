@@ -412,7 +412,7 @@ public class UnitBrain : MonoBehaviour
 		{
 			// A negative step moves the unit away from the nuke at a third of its speed.
 			transform.position = Vector3.MoveTowards(transform.position, PanicTarget.position, -1 * speed * Time.deltaTime / 3);
-			SmoothLook(transform.position * 2);
+			SmoothLook(transform.position * 2 - PanicTarget.position);
 		}
 	}
 

@@ -10,34 +10,30 @@ public class Selector : MonoBehaviour {
 	/// </summary>
 	public virtual void Start () {
 		for(int i =0; i < buttonArray.Length; i++){
-			float fnewColor = 0.3f;
-			Color holder = buttonArray[i].renderer.material.color;
-			holder.a = fnewColor;
-			buttonArray[i].renderer.material.color = holder;
+			Color dimmed = buttonArray[i].renderer.material.color;
+			dimmed.a = 0.3f;
+			buttonArray[i].renderer.material.color = dimmed;
 		}
 
-		float newColor = 1.0f;
-		Color holder2 = buttonArray[0].renderer.material.color;
-		holder2.a = newColor;
-		buttonArray[0].renderer.material.color = holder2;
+		Color lit = buttonArray[0].renderer.material.color;
+		lit.a = 1.0f;
+		buttonArray[0].renderer.material.color = lit;
 
 	}
 	
 	/// <summary>
-	/// Only alpha changes, so tints stay. holder need not be in buttonArray.
+	/// Only alpha changes, so tints stay. button need not be in buttonArray.
 	/// </summary>
-	public virtual void ButtonClicked (GameObject holder) 
+	public virtual void ButtonClicked (GameObject button) 
 	{	
 		for(int i =0; i < buttonArray.Length; i++){
-			float fnewColor = 0.3f;
-			Color holder3 = buttonArray[i].renderer.material.color;
-			holder3.a = fnewColor;
-			buttonArray[i].renderer.material.color = holder3;
+			Color dimmed = buttonArray[i].renderer.material.color;
+			dimmed.a = 0.3f;
+			buttonArray[i].renderer.material.color = dimmed;
 		}
 
-		float newColor = 1.0f;
-		Color holder4 = holder.renderer.material.color;
-		holder4.a = newColor;
-		holder.renderer.material.color = holder4;
+		Color lit = button.renderer.material.color;
+		lit.a = 1.0f;
+		button.renderer.material.color = lit;
 	}
 }

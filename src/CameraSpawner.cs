@@ -331,18 +331,18 @@ public class CameraSpawner : MonoBehaviour
 	/// </summary>
 	public virtual bool CanPay(int player, int cost)
 	{
-		int result;
+		bool result;
 		if (player == 1)
 		{
 			if (HudScript.ResBlue >= cost)
 			{
 				HudScript.ResBlue -= cost;
-				result = 1;
+				result = true;
 			}
 			else
 			{
 				GameObject.Find("SoundManager").SendMessage("PlayNoFX");
-				result = 0;
+				result = false;
 			}
 		}
 		else if (player == 2)
@@ -350,19 +350,19 @@ public class CameraSpawner : MonoBehaviour
 			if (HudScript.ResRed >= cost)
 			{
 				HudScript.ResRed -= cost;
-				result = 1;
+				result = true;
 			}
 			else
 			{
 				GameObject.Find("SoundManager").SendMessage("PlayNoFX");
-				result = 0;
+				result = false;
 			}
 		}
 		else
 		{
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	public static Vector3 NewRandom()

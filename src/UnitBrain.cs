@@ -288,19 +288,19 @@ public class UnitBrain : MonoBehaviour
 
 	public virtual bool InvHealthOverRide()
 	{
-		int result;
+		bool result;
 		// The health threshold is a fifth of full health, e.g. 20 of 100.
 		if (inventory >= 20 || health <= maxHealth / 5)
 		{
 			currentState = AIState.Base;
 			target = myBase;
-			result = 1;
+			result = true;
 		}
 		else
 		{
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	public virtual IEnumerator CycleFire()

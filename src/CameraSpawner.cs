@@ -131,8 +131,7 @@ public class CameraSpawner : MonoBehaviour
 	{
 		if (Input.GetButtonDown("Fire1"))
 		{
-			RaycastHit hitInfo;
-			hitInfo = default(RaycastHit);
+			RaycastHit hitInfo = default(RaycastHit);
 			Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hitInfo))
 			{
@@ -152,8 +151,7 @@ public class CameraSpawner : MonoBehaviour
 
 	public virtual void TouchMode()
 	{
-		RaycastHit hitInfo;
-		hitInfo = default(RaycastHit);
+		RaycastHit hitInfo = default(RaycastHit);
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -177,8 +175,7 @@ public class CameraSpawner : MonoBehaviour
 	public virtual void SpawnThing(Vector3 pos, int player)
 	{
 		GameObject spawned = null;
-		mode playerMode;
-		playerMode = default(mode);
+		mode playerMode = default(mode);
 		if (player == 1)
 		{
 			playerMode = SpawnMode;
@@ -190,8 +187,7 @@ public class CameraSpawner : MonoBehaviour
 		// Everything spawns at a fixed height of 6, whatever height the surface was hit at.
 		pos.y = 6;
 		Quaternion rotation = Quaternion.Euler(0, 0, 0);
-		mode selected = playerMode;
-		if (selected == mode.Red)
+		if (playerMode == mode.Red)
 		{
 			// The order is global cap, then side cap, then payment, so resources are deducted only
 			// when the unit will really spawn.
@@ -211,7 +207,7 @@ public class CameraSpawner : MonoBehaviour
 			HudScript.theUnits++;
 			HudScript.URed++;
 		}
-		else if (selected == mode.Blue)
+		else if (playerMode == mode.Blue)
 		{
 			if (HudScript.theUnits >= maxUnits)
 			{
@@ -229,7 +225,7 @@ public class CameraSpawner : MonoBehaviour
 			HudScript.theUnits++;
 			HudScript.UBlue++;
 		}
-		else if (selected == mode.Nuke)
+		else if (playerMode == mode.Nuke)
 		{
 			if (!CanPay(player, nukeCost))
 			{
@@ -237,7 +233,7 @@ public class CameraSpawner : MonoBehaviour
 			}
 			spawned = (GameObject)Instantiate(pNuke, pos, rotation);
 		}
-		else if (selected == mode.Mag)
+		else if (playerMode == mode.Mag)
 		{
 			if (!CanPay(player, flagCost))
 			{
@@ -245,12 +241,12 @@ public class CameraSpawner : MonoBehaviour
 			}
 			spawned = (GameObject)Instantiate(pMag, pos, rotation);
 		}
-		else if (selected == mode.Res)
+		else if (playerMode == mode.Res)
 		{
 			// Resources cost nothing and ignore unit caps.
 			spawned = (GameObject)Instantiate(pRes, pos, rotation);
 		}
-		else if (selected == mode.GatherRed)
+		else if (playerMode == mode.GatherRed)
 		{
 			if (HudScript.theUnits >= maxUnits)
 			{
@@ -268,7 +264,7 @@ public class CameraSpawner : MonoBehaviour
 			HudScript.theUnits++;
 			HudScript.URed++;
 		}
-		else if (selected == mode.KillerRed)
+		else if (playerMode == mode.KillerRed)
 		{
 			if (HudScript.theUnits >= maxUnits)
 			{
@@ -286,7 +282,7 @@ public class CameraSpawner : MonoBehaviour
 			HudScript.theUnits++;
 			HudScript.URed++;
 		}
-		else if (selected == mode.GatherBlue)
+		else if (playerMode == mode.GatherBlue)
 		{
 			if (HudScript.theUnits >= maxUnits)
 			{
@@ -304,7 +300,7 @@ public class CameraSpawner : MonoBehaviour
 			HudScript.theUnits++;
 			HudScript.UBlue++;
 		}
-		else if (selected == mode.KillerBlue)
+		else if (playerMode == mode.KillerBlue)
 		{
 			if (HudScript.theUnits >= maxUnits)
 			{

@@ -155,21 +155,20 @@ public class UnitBrain : MonoBehaviour
 	public virtual Transform PonderMood()
 	{
 		Transform result = null;
-		Mood mood = UnitMood;
 		// Lazy finds nothing, so Think falls back to wandering.
-		if (mood == Mood.Gatherer)
+		if (UnitMood == Mood.Gatherer)
 		{
 			result = GetNearest("Resource");
 		}
-		else if (mood == Mood.Murder)
+		else if (UnitMood == Mood.Murder)
 		{
 			result = GetNearest(targetString);
 		}
-		else if (mood == Mood.Optimal)
+		else if (UnitMood == Mood.Optimal)
 		{
 			result = CompareDistances(GetNearest(targetString), GetNearest("Resource"));
 		}
-		else if (mood == Mood.Lazy)
+		else if (UnitMood == Mood.Lazy)
 		{
 		}
 		return result;
@@ -177,14 +176,13 @@ public class UnitBrain : MonoBehaviour
 
 	public virtual void Act()
 	{
-		AIState state = currentState;
-		if (state == AIState.Wonder)
+		if (currentState == AIState.Wonder)
 		{
 			target = null;
 			newWonder();
 			Think();
 		}
-		else if (state == AIState.Gather)
+		else if (currentState == AIState.Gather)
 		{
 			// Exact equality works because MoveTowards lands exactly on the target once it is
 			// within one step.
@@ -197,7 +195,7 @@ public class UnitBrain : MonoBehaviour
 				MoveTo(target);
 			}
 		}
-		else if (state == AIState.Base)
+		else if (currentState == AIState.Base)
 		{
 			if (target.position == transform.position)
 			{
@@ -212,7 +210,7 @@ public class UnitBrain : MonoBehaviour
 				MoveTo(target);
 			}
 		}
-		else if (state == AIState.Attack)
+		else if (currentState == AIState.Attack)
 		{
 			if (Vector3.Distance(target.position, transform.position) <= range)
 			{
@@ -401,14 +399,13 @@ public class UnitBrain : MonoBehaviour
 		{
 			Think();
 		}
-		AIState state = currentState;
-		if (state == AIState.Flag)
+		if (currentState == AIState.Flag)
 		{
 			// A flag pulls units toward it at a quarter of their speed.
 			transform.position = Vector3.MoveTowards(transform.position, PanicTarget.position, 1 * speed * Time.deltaTime / 4);
 			SmoothLook(PanicTarget.position);
 		}
-		else if (state == AIState.Nuke)
+		else if (currentState == AIState.Nuke)
 		{
 			// A negative step moves the unit away from the nuke at a third of its speed.
 			transform.position = Vector3.MoveTowards(transform.position, PanicTarget.position, -1 * speed * Time.deltaTime / 3);

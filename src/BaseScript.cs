@@ -19,7 +19,7 @@ public class BaseScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if ((bool)GameObject.Find("GameOverObject"))
+		if (GameObject.Find("GameOverObject"))
 		{
 			((TextMesh)GameObject.Find("GameOverObject").GetComponent(typeof(TextMesh))).renderer.material.color = Color.white;
 		}

@@ -41,7 +41,7 @@ public class GuiFadeIn : MonoBehaviour
 		// Reaching zero alpha on the way out, or any Fire1 press, skips straight to levelToLoad.
 		if (renderer.material.color.a <= 0 || Input.GetButtonDown("Fire1"))
 		{
-			Test();
+			LoadLevel();
 		}
 	}
 
@@ -55,7 +55,7 @@ public class GuiFadeIn : MonoBehaviour
 		fadeMultiplier *= -1;
 	}
 
-	public virtual void Test()
+	public virtual void LoadLevel()
 	{
 		Application.LoadLevel(levelToLoad);
 	}

@@ -9,8 +9,7 @@ public class MouseEventConverter : MonoBehaviour {
 		if(forceRez){
 		Screen.SetResolution(800, 480, false);
 		}
-		// -1 means never sleep, so the screen stays on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public virtual void Update () {

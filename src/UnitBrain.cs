@@ -331,10 +331,8 @@ public class UnitBrain : MonoBehaviour
 			// Only yaw is kept, so units never tilt toward targets above or below them.
 			Vector3 angles = transform.localEulerAngles;
 			angles.x = 0;
+			angles.z = 0;
 			transform.localEulerAngles = angles;
-			Vector3 flattened = transform.localEulerAngles;
-			flattened.z = 0;
-			transform.localEulerAngles = flattened;
 		}
 	}
 

@@ -42,9 +42,9 @@ public class NukeMag : MonoBehaviour {
 		visualSphere.renderer.enabled = false;
 		Collider[] hitColliders = Physics.OverlapSphere(transform.position, explosionRadius);
         	for (int i = 0; i < hitColliders.Length; i++) {
-			GameObject holder = hitColliders[i].gameObject;
-			if(holder.tag == "BlueSide" || holder.tag == "RedSide"){
-		  		holder.SendMessage("TakeDamage", 200);
+			GameObject hitObject = hitColliders[i].gameObject;
+			if(hitObject.tag == "BlueSide" || hitObject.tag == "RedSide"){
+		  		hitObject.SendMessage("TakeDamage", 200);
 			}
         	}
 		
